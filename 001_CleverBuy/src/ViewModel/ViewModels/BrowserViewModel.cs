@@ -174,7 +174,7 @@ namespace CleverBuy.ViewModel.ViewModels
                          ProcessCloser.CloseRunningProcess(AntiBrowserSpyLibrary.ProcessManager.KnownProcess.Chrome, false, 10);
                          break;
                      case BrowserType.Opera:
-                         ProcessCloser.CloseRunningProcess(AntiBrowserSpyLibrary.ProcessManager.KnownProcess.Firefox, false, 10);
+                         ProcessCloser.CloseRunningProcess(AntiBrowserSpyLibrary.ProcessManager.KnownProcess.Opera, false, 10);
                          break;
                  }
              });

@@ -1,0 +1,8 @@
+using AbCommons.ViewModels;
+
+namespace CleverBuy.ViewModel.ViewModels
+{
+    public class SettingsViewModel : BaseViewModel
+    {
+    }
+}
