@@ -65,6 +65,7 @@ namespace CleverBuyUnitTest
         [TestCase("CleverBuy", "setupAppIdPlaceholder", 4711, 1)]
         [TestCase("CleverBuy", "CleverBuySetup", 28, 1)]
         [TestCase("ApplicationTemplate", "SetupAppIdPlaceholder", 9999, 0)]
+        [TestCase(null, "SetupAppIdPlaceholder", 28, 4)]
         public void CheckAppSettings_TemplatePlaceholders(string appName, string setupAppId, int appId, int expectedErrors)
         {
             var appInfo = ValidAppInformation();

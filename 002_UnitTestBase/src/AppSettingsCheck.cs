@@ -30,10 +30,10 @@ namespace UnitTestBase
 
             // The placeholder test here is case-sensitive. An exact-case placeholder on a
             // non-template app is reported here and again by the case-insensitive check below.
-            if (string.IsNullOrWhiteSpace(appInfo.SetupAppId) || ((appInfo.SetupAppId.Equals("SetupAppIdPlaceholder") && !appInfo.AppName.Equals("ApplicationTemplate"))))
+            if (string.IsNullOrWhiteSpace(appInfo.SetupAppId) || ((appInfo.SetupAppId.Equals("SetupAppIdPlaceholder") && !string.Equals(appInfo.AppName, "ApplicationTemplate"))))
                 results.Add(new UnitTestModel.OutputItem(UnitTestModel.OutputItemType.Error, "SetupAppId not set in the AppInformation.", TestName));
 
-            if (!string.Equals(appInfo.AppName.ToLowerInvariant(), "ApplicationTemplate".ToLowerInvariant()) && appInfo.SetupAppId != null && string.Equals(appInfo.SetupAppId.ToLowerInvariant(), "SetupAppIdPlaceholder".ToLowerInvariant()))
+            if (!string.Equals(appInfo.AppName?.ToLowerInvariant(), "ApplicationTemplate".ToLowerInvariant()) && appInfo.SetupAppId != null && string.Equals(appInfo.SetupAppId.ToLowerInvariant(), "SetupAppIdPlaceholder".ToLowerInvariant()))
                 results.Add(new UnitTestModel.OutputItem(UnitTestModel.OutputItemType.Error, "SetupAppId still has the default value.", TestName));
 
             if (string.IsNullOrEmpty(appInfo.CompanyName))
@@ -46,7 +46,7 @@ namespace UnitTestBase
                 results.Add(new UnitTestModel.OutputItem(UnitTestModel.OutputItemType.Error, "Version not set in the AppInformation.", TestName));
 
             // 0, 28 and 9999 are rejected as AppIds for every app except the template.
-            if (!string.Equals(appInfo.AppName.ToLowerInvariant(), "ApplicationTemplate".ToLowerInvariant()) && (appInfo.AppId == 0 || appInfo.AppId == 28 || appInfo.AppId == 9999))
+            if (!string.Equals(appInfo.AppName?.ToLowerInvariant(), "ApplicationTemplate".ToLowerInvariant()) && (appInfo.AppId == 0 || appInfo.AppId == 28 || appInfo.AppId == 9999))
                 results.Add(new UnitTestModel.OutputItem(UnitTestModel.OutputItemType.Error, "AppId not set in the settings or is the default 28 or 9999. Please enter a program specific id.", TestName));
 
             if (isJenkinsBuild)

@@ -67,7 +67,9 @@ namespace UnitTestBase
             {
                 // Files whose root is not a ResourceDictionary, or that have no LanguageMeta, are
                 // skipped without an error.
-                ResourceDictionary languageResource = System.Windows.Markup.XamlReader.Load(new XamlXmlReader(filePath)) as ResourceDictionary;
+                ResourceDictionary languageResource;
+                using (var xamlReader = new XamlXmlReader(filePath))
+                    languageResource = System.Windows.Markup.XamlReader.Load(xamlReader) as ResourceDictionary;
 
                 if (languageResource != null)
                 {
@@ -76,6 +78,7 @@ namespace UnitTestBase
                     if (languageMetaData != null)
                     {
                         languageMetaData.FilePath = filePath;
+                        Assert.That(languageMetaData.AssemblyName, Is.Not.Null.And.Not.Empty, "AssemblyName is not set in the LanguageMeta object of " + filePath);
                         if(d.ContainsKey(languageMetaData.AssemblyName))
                         {
                             d[languageMetaData.AssemblyName].Add(languageMetaData);

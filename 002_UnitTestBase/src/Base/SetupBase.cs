@@ -119,9 +119,7 @@ namespace UnitTestBase.Base
             {
                 absolutePath = absolutePath.Substring(indexOfWorkspace);
                 absolutePath = absolutePath.TrimStart('\\');
-                // Replace hits every "workspace" in the trimmed path, not only the leading
-                // segment.
-                absolutePath = absolutePath.Replace("workspace", _jenkinsBuildId + "/artifact");
+                absolutePath = _jenkinsBuildId + "/artifact" + absolutePath.Substring("workspace".Length);
 
                 filePath.Append(absolutePath.Replace('\\', '/'));
                 filePath.Append("/" + fileName);
@@ -146,7 +144,7 @@ namespace UnitTestBase.Base
             {
                 StringBuilder content = new StringBuilder();
                 content.AppendLine("<html>");
-                content.AppendLine("<head><style type=\"text / css\"></style><head>");
+                content.AppendLine("<head><style type=\"text / css\"></style></head>");
                 content.AppendLine("<body>");
 
                 // BuildList items are not written here; other types are written both to the file

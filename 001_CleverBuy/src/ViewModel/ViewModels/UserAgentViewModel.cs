@@ -41,9 +41,8 @@ namespace CleverBuy.ViewModel.ViewModels
 
         private void OnLanguageChanged(LanguageMeta newLanguage)
         {
-            // Only Name is refreshed, so a bound ShortName keeps its old language until it is read
-            // again.
             InvokePropertyChanged(nameof(Name));
+            InvokePropertyChanged(nameof(ShortName));
         }
     }
 }
