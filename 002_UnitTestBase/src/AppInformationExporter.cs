@@ -57,7 +57,7 @@ namespace UnitTestBase
 
                 AppInformation appInfoDeserialized = SerializationHelper.JsonDeserializeFromFile<AppInformation>(path);
 
-                CkeckDeserializedAppInformation(appInfo, appInfoDeserialized, ref results);
+                CheckDeserializedAppInformation(appInfo, appInfoDeserialized, ref results);
             }
             catch (Exception ex)
             {
@@ -72,7 +72,7 @@ namespace UnitTestBase
         /// mismatch is its own error, so one bad round trip can yield many items. A null reload
         /// stops the comparison after a single error.
         /// </summary>
-        private static void CkeckDeserializedAppInformation(AppInformation appInfo, AppInformation appInfoDeserialized, ref List<UnitTestModel.OutputItem> results)
+        private static void CheckDeserializedAppInformation(AppInformation appInfo, AppInformation appInfoDeserialized, ref List<UnitTestModel.OutputItem> results)
         {
             if (appInfoDeserialized == null)
             {
