@@ -30,7 +30,7 @@ namespace UnitTestBase
 
             // The placeholder test here is case-sensitive. An exact-case placeholder on a
             // non-template app is reported here and again by the case-insensitive check below.
-            if (string.IsNullOrWhiteSpace(appInfo.SetupAppId) || ((appInfo.SetupAppId.Equals("SetupAppIdPlaceholder") && !string.Equals(appInfo.AppName, "ApplicationTemplate"))))
+            if (string.IsNullOrWhiteSpace(appInfo.SetupAppId) || (appInfo.SetupAppId.Equals("SetupAppIdPlaceholder") && !string.Equals(appInfo.AppName, "ApplicationTemplate")))
                 results.Add(new UnitTestModel.OutputItem(UnitTestModel.OutputItemType.Error, "SetupAppId not set in the AppInformation.", TestName));
 
             if (!string.Equals(appInfo.AppName?.ToLowerInvariant(), "ApplicationTemplate".ToLowerInvariant()) && appInfo.SetupAppId != null && string.Equals(appInfo.SetupAppId.ToLowerInvariant(), "SetupAppIdPlaceholder".ToLowerInvariant()))

@@ -33,10 +33,9 @@ namespace CleverBuy.View.Icons
         /// </summary>
         public Power()
         {
-            var ressource = FindResource("Power.Blue");
             // The cast assumes "Power.Blue" is a LinearGradientBrush; any other brush type throws
             // InvalidCastException.
-            Color = (LinearGradientBrush) ressource;
+            Color = (LinearGradientBrush) FindResource("Power.Blue");
             InitializeComponent();
         }
 

@@ -182,7 +182,7 @@ namespace CleverBuy.ViewModel.ViewModels
 
         public override string ToString()
         {
-            return $"BrowserViewModel - Type: {BrowserType.ToString()}";
+            return $"BrowserViewModel - Type: {BrowserType}";
         }
     }
 }

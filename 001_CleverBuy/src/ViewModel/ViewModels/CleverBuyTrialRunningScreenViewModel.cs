@@ -1,4 +1,3 @@
-using AbDefault.Model.TrialScreen;
 using AbDefault.ViewModel.ViewModels;
 using AbLog.Commons.Interfaces;
 using CleverBuy.Model;
@@ -26,9 +25,9 @@ namespace CleverBuy.ViewModel.ViewModels
 
         /// <summary>
         /// Keeps the concrete parameter so the CleverBuy-only start counts stay readable; the base
-        /// receives the same object cast to TrialScreenParameter.
+        /// receives the same object as a TrialScreenParameter.
         /// </summary>
-        public CleverBuyTrialRunningScreenViewModel(CleverBuyTrialScreenParameter parameter, IAbLog log) : base((TrialScreenParameter)parameter, log)
+        public CleverBuyTrialRunningScreenViewModel(CleverBuyTrialScreenParameter parameter, IAbLog log) : base(parameter, log)
         {
             _parameter = parameter;
         }
