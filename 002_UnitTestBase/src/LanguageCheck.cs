@@ -62,7 +62,7 @@ namespace UnitTestBase
             var langFilePaths = Directory.GetFiles(mainPath);
             Assert.IsNotEmpty(langFilePaths, "No language files exist in " + mainPath);
 
-            var d = new Dictionary<string, List<LanguageMeta>>();
+            var languageMetasByAssemblyName = new Dictionary<string, List<LanguageMeta>>();
             foreach (var filePath in Directory.GetFiles(mainPath, "*.lang"))
             {
                 // Files whose root is not a ResourceDictionary, or that have no LanguageMeta, are
@@ -79,13 +79,13 @@ namespace UnitTestBase
                     {
                         languageMetaData.FilePath = filePath;
                         Assert.That(languageMetaData.AssemblyName, Is.Not.Null.And.Not.Empty, "AssemblyName is not set in the LanguageMeta object of " + filePath);
-                        if(d.ContainsKey(languageMetaData.AssemblyName))
+                        if(languageMetasByAssemblyName.ContainsKey(languageMetaData.AssemblyName))
                         {
-                            d[languageMetaData.AssemblyName].Add(languageMetaData);
+                            languageMetasByAssemblyName[languageMetaData.AssemblyName].Add(languageMetaData);
                         }
                         else
                         {
-                            d.Add(languageMetaData.AssemblyName, new List<LanguageMeta> { languageMetaData });
+                            languageMetasByAssemblyName.Add(languageMetaData.AssemblyName, new List<LanguageMeta> { languageMetaData });
                         }
                     }
                 }                
