@@ -12,9 +12,8 @@ namespace UnitTestBase.Helper
         public static Dictionary<string, List<string>> GetReferencedResourceDictionaries(Application application)
         {
             Dictionary<string, List<string>> dictionaries = new Dictionary<string, List<string>>();
-            var mergedDics = application.Resources.MergedDictionaries;
 
-            foreach (ResourceDictionary dict in mergedDics)
+            foreach (ResourceDictionary dict in application.Resources.MergedDictionaries)
             {
                 GetReferencedResourceDictionariesRecursive("Application MergedDictionaries", dict, ref dictionaries);
             }
